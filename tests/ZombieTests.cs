@@ -64,9 +64,10 @@ public class ZombieTests {
 		var points = new[] { Make("A").transform, Make("B").transform };
 		points[0].position = new Vector3(0, 0, 2);
 		points[1].position = new Vector3(0, 0, 4);
-		Zombie("Human1").GetComponent<NavZombie>().points = points;
-		Zombie("Human2").AddComponent<navMesh>().points = points;
-		var agents = new[] { GameObject.Find("Human1").GetComponent<NavMeshAgent>(), GameObject.Find("Human2").GetComponent<NavMeshAgent>() };
+		var zombies = new[] { Zombie("Human1"), Zombie("Human2") };
+		zombies[0].GetComponent<NavZombie>().points = points;
+		zombies[1].AddComponent<navMesh>().points = points;
+		var agents = System.Array.ConvertAll(zombies, zombie => zombie.GetComponent<NavMeshAgent>());
 		foreach (var (seconds, z) in new[] { (0.02f, 2), (0.6f, 4), (0.6f, 2) }) {
 			Run(seconds);
 			Assert.All(agents, agent => Assert.Equal(z, agent.destination.z));
