@@ -88,7 +88,7 @@ public class GUI_Manager : MonoBehaviour {
 	
 		}
 
-		cam.GetComponent<AudioSource>().enabled = true;
+		cam.GetComponent<AudioSource>().enabled = PlayerPrefs.GetInt("sound") != 1;
 	
 	}
 
@@ -97,9 +97,9 @@ public class GUI_Manager : MonoBehaviour {
 	/// </summary>
 	IEnumerator DalyForQuite()
 	{
-		yield return new WaitForSeconds(0.3f);
+		yield return new WaitForSecondsRealtime(0.3f);
 		AdsManager.ShowAdmobInterstitial();
-		yield return new WaitForSeconds(0.2f);
+		yield return new WaitForSecondsRealtime(0.2f);
 		paused = true;
 	}
 

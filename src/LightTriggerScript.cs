@@ -19,11 +19,11 @@ public class LightTriggerScript : MonoBehaviour {
 		// Only the Player turns the lights off; all five objects need a Light.
 		if(col.gameObject.tag == "Player")
 		{
-			object1.light.enabled = false;
-			object2.light.enabled = false;
-			object3.light.enabled = false;
-			object4.light.enabled = false;
-			object5.light.enabled = false;
+			object1.GetComponent<Light>().enabled = false;
+			object2.GetComponent<Light>().enabled = false;
+			object3.GetComponent<Light>().enabled = false;
+			object4.GetComponent<Light>().enabled = false;
+			object5.GetComponent<Light>().enabled = false;
 		}
 	}
 }

@@ -26,7 +26,7 @@ public class NavZombie : MonoBehaviour {
 
     void Update () {
 	if(agent.enabled){
-		if (agent.remainingDistance < 0.5)
+		if (!agent.pathPending && agent.remainingDistance < 0.5)
 			goToNextPoint();
 	}
 }

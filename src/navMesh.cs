@@ -25,8 +25,9 @@ public class navMesh : MonoBehaviour {
     }
     void Update()
     {
-        // Picks the next point once within half a unit, only while the agent is enabled.
-        if ( agent.enabled && agent.remainingDistance < 0.5 )
+        // Picks the next point once within half a unit, only while the agent is enabled and its path
+        // is worked out.
+        if ( agent.enabled && !agent.pathPending && agent.remainingDistance < 0.5 )
         {
             goToNextPoint();
         }

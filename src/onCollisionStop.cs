@@ -19,7 +19,7 @@ public class onCollisionStop : MonoBehaviour {
 		} else if (col.gameObject.name == "t5" || col.gameObject.name == "t7") {
 			Debug.Log ("POINT");
 			gameObject.GetComponent<NavMeshAgent> ().enabled = true;
-			gameObject.GetComponent<NavZombie> ().enabled = true;
+			gameObject.GetComponent<navMesh> ().enabled = true;
 			animateEnemy = gameObject.GetComponent<Animation> ();
 			animateEnemy.Play ("walk2");
 		}

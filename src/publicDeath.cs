@@ -3,7 +3,7 @@ using System.Collections;
 
 public class publicDeath : MonoBehaviour {
 	/// <summary>
-	/// Static, so all instances add to one total that survives scene reloads.
+	/// Static, so all instances add to one total; it starts again at 0 when the scene loads.
 	/// </summary>
 	public static int count = 0;
 	public GameObject Ggameover;
@@ -11,7 +11,7 @@ public class publicDeath : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		count = 0;
 	}
 	
 	// Update is called once per frame
@@ -31,8 +31,9 @@ public class publicDeath : MonoBehaviour {
 
 		if (col.gameObject.name.Contains ("Palm")) {
 			count++;
-			// Every hit after the tenth starts another coroutine.
-			if (count > 10) {
+			// flag stops a later hit from starting the coroutine again.
+			if (count > 10 && !flag) {
+				flag = true;
 				StartCoroutine (DalyForQuite());
 				Ggameover.SetActive (true);
 		

@@ -57,10 +57,14 @@ public class LevelTests {
 	public void ClearingALevelStopsTimeShowsTheCompletePanelAndSavesItsKey(string level, string key) {
 		PlayerPrefs.SetInt(key, 0);
 		var gui = Hud(level);
+		var log = Log();
 		Run();
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(gui.GameCompletePanel.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt(key));
+		Run(0.6f);
+		Assert.Contains("AdMob interstitial shown", log.ToString());
+		Assert.True(GUI_Manager.paused);
 	}
 
 	[Fact]

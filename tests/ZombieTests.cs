@@ -99,10 +99,9 @@ public class ZombieTests {
 		zombie.AddComponent<navMesh>().points = new Transform[0];
 		foreach (var (name, walks) in new[] { ("FinalBarier", false), ("t5", true), ("5", false), ("t7", true) }) {
 			Hit(zombie, Make<Collider>(name).gameObject);
-			Assert.Equal(walks, zombie.GetComponent<NavMeshAgent>().enabled && zombie.GetComponent<NavZombie>().enabled);
+			Assert.Equal(walks, zombie.GetComponent<NavMeshAgent>().enabled && zombie.GetComponent<navMesh>().enabled);
 			Assert.True(zombie.GetComponent<Animation>().IsPlaying(walks ? "walk2" : "attack2"));
 		}
-		Assert.False(zombie.GetComponent<navMesh>().enabled);
 	}
 
 	[Fact]

@@ -35,10 +35,13 @@ namespace UnityEngine {
 		Vector3? goal;
 		public float speed = 3.5f;
 		public bool autoBraking = true;
-		public Vector3 destination { get => goal ?? transform.position; set => goal = value; }
-		public float remainingDistance => (destination - transform.position).magnitude;
+		// A new destination's path is worked out at the agent's next walk; until then it reads 0 left.
+		public bool pathPending { get; private set; }
+		public Vector3 destination { get => goal ?? transform.position; set { goal = value; pathPending = true; } }
+		public float remainingDistance => pathPending ? 0 : (destination - transform.position).magnitude;
 
 		internal void Walk() {
+			pathPending = false;
 			Vector3 way = destination - transform.position;
 			float step = speed * Time.deltaTime;
 			if (way.magnitude == 0) return;

@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public static class Engine {
-		internal class Routine { public MonoBehaviour owner; public IEnumerator steps; public float until; public int frame; }
+		internal class Routine { public MonoBehaviour owner; public IEnumerator steps; public float until; public int frame; public bool real; }
 
 		internal static List<GameObject> scene = new List<GameObject>();
 		internal static List<(string name, Action layout)> scenes = new List<(string, Action)>();
@@ -18,6 +18,7 @@ namespace UnityEngine {
 		internal static HashSet<KeyCode> held = new HashSet<KeyCode>();
 		internal static string clicked;
 		internal static int frame, load = -1;
+		internal static float realtime;
 		public static bool quit, wireframeDrawn;
 
 		public static void SetScenes(params (string name, Action layout)[] build) => scenes = build.ToList();
@@ -27,12 +28,13 @@ namespace UnityEngine {
 		public static void Frame(float seconds) {
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
+			realtime += seconds;
 			frame++;
 			Each("Start", b => !b.started && (b.started = true));
 			Each("Update", b => b.started);
 			foreach (var r in routines.ToArray())
 				if (!r.owner.gameObject.activeInHierarchy) routines.Remove(r);
-				else if (r.frame < frame && Time.time >= r.until) Step(r);
+				else if (r.frame < frame && (r.real ? realtime : Time.time) >= r.until) Step(r);
 			foreach (var agent in All<NavMeshAgent>()) if (agent.enabled) agent.Walk();
 			Touch();
 			Each("OnPreRender");
@@ -68,7 +70,8 @@ namespace UnityEngine {
 		internal static void Step(Routine r) {
 			if (!r.steps.MoveNext()) { routines.Remove(r); return; }
 			r.frame = frame;
-			r.until = r.steps.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
+			r.real = r.steps.Current is WaitForSecondsRealtime;
+			r.until = r.steps.Current switch { WaitForSeconds wait => Time.time + wait.seconds, WaitForSecondsRealtime wait => realtime + wait.seconds, _ => 0 };
 		}
 
 		static void Touch() {
@@ -103,6 +106,11 @@ namespace UnityEngine {
 	public class WaitForSeconds {
 		internal float seconds;
 		public WaitForSeconds(float seconds) => this.seconds = seconds;
+	}
+
+	public class WaitForSecondsRealtime {
+		internal float seconds;
+		public WaitForSecondsRealtime(float seconds) => this.seconds = seconds;
 	}
 
 	public static class Application {

@@ -30,7 +30,6 @@ namespace UnityEngine {
 		public Transform transform { get; }
 		public bool activeSelf { get; private set; } = true;
 		public bool activeInHierarchy => !gone && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-		public Light light => GetComponent<Light>();
 
 		public GameObject(string name) {
 			this.name = name;
