@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public static class Engine {
-		internal class Routine { public MonoBehaviour owner; public IEnumerator steps; public float until; public int frame; public bool real; }
+		internal class Routine { public MonoBehaviour owner; public IEnumerator steps; public float until; public int frame; }
 
 		internal static List<GameObject> scene = new List<GameObject>();
 		internal static List<(string name, Action layout)> scenes = new List<(string, Action)>();
@@ -34,7 +34,7 @@ namespace UnityEngine {
 			Each("Update", b => b.started);
 			foreach (var r in routines.ToArray())
 				if (!r.owner.gameObject.activeInHierarchy) routines.Remove(r);
-				else if (r.frame < frame && (r.real ? realtime : Time.time) >= r.until) Step(r);
+				else if (r.frame < frame && (r.steps.Current is WaitForSecondsRealtime ? realtime : Time.time) >= r.until) Step(r);
 			foreach (var agent in All<NavMeshAgent>()) if (agent.enabled) agent.Walk();
 			Touch();
 			Each("OnPreRender");
@@ -70,7 +70,6 @@ namespace UnityEngine {
 		internal static void Step(Routine r) {
 			if (!r.steps.MoveNext()) { routines.Remove(r); return; }
 			r.frame = frame;
-			r.real = r.steps.Current is WaitForSecondsRealtime;
 			r.until = r.steps.Current switch { WaitForSeconds wait => Time.time + wait.seconds, WaitForSecondsRealtime wait => realtime + wait.seconds, _ => 0 };
 		}
 
