@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class AlertTheWave : MonoBehaviour {
 	public GameObject hero;
-	bool flag = true;
+	bool canShoot = true;
 	// Use this for initialization
 	void Start () {
 		
@@ -31,12 +31,12 @@ public class AlertTheWave : MonoBehaviour {
 				    transform.GetChild(i).LookAt(hero.transform.position);
                     transform.GetChild(i).gameObject.GetComponent<NavMeshAgent>().enabled = false;
                     
-                    // flag allows one pending shot across the wave; Do sets it back after its
+                    // canShoot allows one pending shot across the wave; Do sets it back after its
                     // one-second wait.
-                    if(flag){
+                    if(canShoot){
                         if(transform.GetChild(i).gameObject.activeSelf){
                             StartCoroutine(Do(transform.GetChild(i)));
-                            flag = false;
+                            canShoot = false;
                         }
                     }	
 				}
@@ -66,7 +66,7 @@ public class AlertTheWave : MonoBehaviour {
                 }
             }
         }
-        flag = true;
+        canShoot = true;
         print("Do 5 seconds later");
     }
 }

@@ -28,7 +28,7 @@ public class GUI_Manager : MonoBehaviour {
 
 	GameObject[] enemies;
 
-	bool flag;
+	bool levelCleared;
 	public static bool paused;
 
 
@@ -76,11 +76,11 @@ public class GUI_Manager : MonoBehaviour {
 			}
 
 				
-			// flag stops the ad coroutine from starting again on each later frame.
-			if(!flag)
+			// levelCleared stops the ad coroutine from starting again on each later frame.
+			if(!levelCleared)
 			{
 				StartCoroutine(DalyForQuite());
-				flag = true;
+				levelCleared = true;
 			}
 			GameCompletePanel.SetActive(true);
 

@@ -5,7 +5,7 @@ public class GamePlayManager : MonoBehaviour {
 	public GameObject[] Waves;
 	public bool NoWaveLeft;
 	public GameObject warning;
-	public static bool off;
+	public static bool warningShown;
 
 
 	// Use this for initialization
@@ -19,15 +19,15 @@ public class GamePlayManager : MonoBehaviour {
 	
 		for(int i = 0; i< Waves.Length; i ++)
 		{
-			// An empty wave activates the next; the static off flag shows the warning only once.
+			// An empty wave activates the next; the static warningShown lets the warning show only once.
 			if(Waves[i].transform.childCount <= 0)
 			{
 				if(i < Waves.Length -1)
 				{					
-					if(!off)
+					if(!warningShown)
 					{
 						warning.SetActive(true);
-						off = true;
+						warningShown = true;
 					}
 
 					Waves[i+1].SetActive(true);

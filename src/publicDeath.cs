@@ -7,7 +7,7 @@ public class publicDeath : MonoBehaviour {
 	/// </summary>
 	public static int count = 0;
 	public GameObject Ggameover;
-	private bool flag;
+	private bool gameOver;
 
 	// Use this for initialization
 	void Start () {
@@ -31,9 +31,9 @@ public class publicDeath : MonoBehaviour {
 
 		if (col.gameObject.name.Contains ("Palm")) {
 			count++;
-			// flag stops a later hit from starting the coroutine again.
-			if (count > 10 && !flag) {
-				flag = true;
+			// gameOver stops a later hit from starting the coroutine again.
+			if (count > 10 && !gameOver) {
+				gameOver = true;
 				StartCoroutine (DalyForQuite());
 				Ggameover.SetActive (true);
 		

@@ -80,7 +80,7 @@ public class LevelTests {
 	[Fact]
 	public void AnEmptiedWaveTurnsOnTheNextAndTheLastSetsNoWaveLeft() {
 		Open("scene5");
-		GamePlayManager.off = false;
+		GamePlayManager.warningShown = false;
 		var game = Make<GamePlayManager>("GamePlayManager");
 		game.warning = Make("Warning", false);
 		game.Waves = new[] { Make("Wave1"), Make("Wave2", false) };
