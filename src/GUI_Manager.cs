@@ -79,7 +79,7 @@ public class GUI_Manager : MonoBehaviour {
 			// levelCleared stops the ad coroutine from starting again on each later frame.
 			if(!levelCleared)
 			{
-				StartCoroutine(DalyForQuite());
+				StartCoroutine(DelayForQuit());
 				levelCleared = true;
 			}
 			GameCompletePanel.SetActive(true);
@@ -95,7 +95,7 @@ public class GUI_Manager : MonoBehaviour {
 	/// <summary>
 	/// Waits 0.3 s, shows the interstitial, then after 0.2 s sets paused.
 	/// </summary>
-	IEnumerator DalyForQuite()
+	IEnumerator DelayForQuit()
 	{
 		yield return new WaitForSecondsRealtime(0.3f);
 		AdsManager.ShowAdmobInterstitial();
@@ -117,7 +117,7 @@ public class GUI_Manager : MonoBehaviour {
 
 	public void pause()
 	{
-		StartCoroutine(DalyForQuite());
+		StartCoroutine(DelayForQuit());
 		PausePanel.SetActive(true);
 		
 	}

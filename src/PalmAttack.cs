@@ -36,8 +36,8 @@ public class PalmAttack : MonoBehaviour {
             }
          
             // Smoke spawns on every palm contact, including the breaking one, and lasts 0.28 s.
-            GameObject smoks = Instantiate(smoki, new Vector3(this.transform.position.x, this.transform.position.y + 4, this.transform.position.z - 4), this.transform.rotation) as GameObject;
-            Destroy(smoks, 0.28f);
+            GameObject smoke = Instantiate(smoki, new Vector3(this.transform.position.x, this.transform.position.y + 4, this.transform.position.z - 4), this.transform.rotation) as GameObject;
+            Destroy(smoke, 0.28f);
 
         }
     }

@@ -8,7 +8,7 @@ public class SelfDestroy : MonoBehaviour
     void Start()
 
     {
-        StartCoroutine(Deatcive());
+        StartCoroutine(Deactivate());
     }
 
     // Update is called once per frame
@@ -21,7 +21,7 @@ public class SelfDestroy : MonoBehaviour
     /// Deactivates instead of destroying after three seconds; reactivating does not restart the
     /// timer.
     /// </summary>
-    private IEnumerator Deatcive()
+    private IEnumerator Deactivate()
     {
         yield return new WaitForSeconds(3);
         this.gameObject.SetActive(false);

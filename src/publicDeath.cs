@@ -19,7 +19,7 @@ public class publicDeath : MonoBehaviour {
 	
 	}
 
-	IEnumerator DalyForQuite()
+	IEnumerator DelayForQuit()
 	{
 		yield return new WaitForSeconds (0.3f);
 		AdsManager.ShowAdmobInterstitial ();
@@ -34,7 +34,7 @@ public class publicDeath : MonoBehaviour {
 			// gameOver stops a later hit from starting the coroutine again.
 			if (count > 10 && !gameOver) {
 				gameOver = true;
-				StartCoroutine (DalyForQuite());
+				StartCoroutine (DelayForQuit());
 				Ggameover.SetActive (true);
 		
 			}
